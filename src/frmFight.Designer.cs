@@ -89,6 +89,7 @@ namespace DnD_Initiative
         private void btn_Click(object sender, EventArgs e)
         {
             string txtButtonNr = ((Button)sender).Name.Substring(11);
+            int place = (((Button)sender).Location.Y - 25) / 60;
             bool flag = false;
             for (int i = 0; i < this.NumberOfTxt; i++)
             {
@@ -100,7 +101,7 @@ namespace DnD_Initiative
                     base.Controls.RemoveByKey("btnKaempfer" + i);
                     flag = true;
                     this.NumberOfDeletedControls++;
-                    if (Convert.ToInt32(txtButtonNr) - (this.NumberOfDeletedControls - 1) == this.KaempfersTurns && this.KaempfersTurns == this.NumberOfTxt - this.NumberOfDeletedControls)
+                    if (place == this.KaempfersTurns && this.KaempfersTurns == this.NumberOfTxt - this.NumberOfDeletedControls)
                     {
                         this.borderO.Location = new System.Drawing.Point(this.borderO.Location.X, this.borderO.Location.Y - (this.NumberOfTxt - this.NumberOfDeletedControls) * 60);
                         this.borderR.Location = new System.Drawing.Point(this.borderR.Location.X, this.borderR.Location.Y - (this.NumberOfTxt - this.NumberOfDeletedControls) * 60);
@@ -108,7 +109,7 @@ namespace DnD_Initiative
                         this.borderU.Location = new System.Drawing.Point(this.borderU.Location.X, this.borderU.Location.Y - (this.NumberOfTxt - this.NumberOfDeletedControls) * 60);
                         this.KaempfersTurns = 0;
                     }
-                    else if (Convert.ToInt32(txtButtonNr) <= this.KaempfersTurns && this.KaempfersTurns != 0)
+                    else if (place <= this.KaempfersTurns && this.KaempfersTurns != 0)
                     {
                         this.borderO.Location = new System.Drawing.Point(this.borderO.Location.X, this.borderO.Location.Y - 60);
                         this.borderR.Location = new System.Drawing.Point(this.borderR.Location.X, this.borderR.Location.Y - 60);
@@ -117,7 +118,7 @@ namespace DnD_Initiative
                         this.KaempfersTurns--;
                     }
                 }
-                if (flag && i >= Convert.ToInt32(txtButtonNr))
+                if (flag && i > Convert.ToInt32(txtButtonNr) && base.Controls.ContainsKey("txtKaempfer" + i))
                 {
                     this.updateFight(i);
                 }
@@ -133,6 +134,7 @@ namespace DnD_Initiative
 
         private void updateFight(int ctrlNumber)
         {
+            int y = base.Controls["btnKaempfer" + ctrlNumber].Location.Y - 60;
             base.Controls.RemoveByKey("txtKaempfer" + ctrlNumber.ToString());
             base.Controls.RemoveByKey("txtHP" + ctrlNumber.ToString());
             base.Controls.RemoveByKey("txtAC" + ctrlNumber.ToString());
@@ -148,27 +150,27 @@ namespace DnD_Initiative
                 textBox.Multiline = true;
                 textBox.Enabled = false;
                 textBox.Size = new System.Drawing.Size(175, 55);
-                textBox.Location = new System.Drawing.Point(5, 25 + ctrlNumber * 60 - this.NumberOfDeletedControls * 60);
+                textBox.Location = new System.Drawing.Point(5, y);
                 textBox.Font = new System.Drawing.Font("Serif", 15f);
                 textBox.TextAlign = HorizontalAlignment.Center;
                 textBox2.Name = "txtHP" + ctrlNumber;
                 textBox2.Text = this.kaempfersList[ctrlNumber].HP.ToString();
                 textBox2.Size = new System.Drawing.Size(85, 48);
-                textBox2.Location = new System.Drawing.Point(185, 25 + ctrlNumber * 60 - this.NumberOfDeletedControls * 60);
+                textBox2.Location = new System.Drawing.Point(185, y);
                 textBox2.Font = new System.Drawing.Font("Serif", 22f);
                 textBox2.TextAlign = HorizontalAlignment.Center;
                 textBox2.TextChanged += this.txtHP_Text_Changed;
                 textBox3.Name = "txtAC" + ctrlNumber;
                 textBox3.Text = this.kaempfersList[ctrlNumber].AC.ToString();
                 textBox3.Size = new System.Drawing.Size(85, 48);
-                textBox3.Location = new System.Drawing.Point(280, 25 + ctrlNumber * 60 - this.NumberOfDeletedControls * 60);
+                textBox3.Location = new System.Drawing.Point(280, y);
                 textBox3.Font = new System.Drawing.Font("Serif", 22f);
                 textBox3.TextAlign = HorizontalAlignment.Center;
                 textBox3.TextChanged += this.txtAC_Text_Changed;
                 button.Name = "btnKaempfer" + ctrlNumber;
                 button.Text = "X";
                 button.Size = new System.Drawing.Size(30, 48);
-                button.Location = new System.Drawing.Point(385, 25 + ctrlNumber * 60 - this.NumberOfDeletedControls * 60);
+                button.Location = new System.Drawing.Point(385, y);
                 button.Click += this.btn_Click;
                 base.Controls.Add(textBox);
                 base.Controls.Add(textBox2);

@@ -98,5 +98,37 @@ namespace DnD_Initiative.Tests
             form.Close();
             Assert.Empty(Kaempfer.kaempferList);
         }
+
+        [Fact]
+        public void RemovingLastThenFirst_LeavesMiddleFighterAloneOnTop()
+        {
+            using (frmFight form = Open("A,3,10,11", "B,2,20,12", "C,1,30,13"))
+            {
+                Remove(form, 2);
+                Remove(form, 0);
+                Assert.Equal(0, RowPlace(form, 1));
+                Assert.Equal(new[] { "B", "20", "12" }, new[] { form.Controls["txtKaempfer1"].Text, form.Controls["txtHP1"].Text, form.Controls["txtAC1"].Text });
+                foreach (string key in new[] { "txtKaempfer", "txtHP", "txtAC", "btnKaempfer" })
+                {
+                    Assert.False(form.Controls.ContainsKey(key + "0") || form.Controls.ContainsKey(key + "2"), key);
+                }
+                Assert.False(form.Controls.ContainsKey("borderO"));
+            }
+        }
+
+        [Fact]
+        public void RemovingRowAboveFrame_AfterEarlierRemoval_KeepsFrameOnItsFighter()
+        {
+            using (frmFight form = Open("A,5,1,1", "B,4,2,2", "C,3,3,3", "D,2,4,4", "E,1,5,5"))
+            {
+                int startY = form.Controls["borderO"].Location.Y;
+                Remove(form, 0);
+                Remove(form, 1);
+                PressDown(form);
+                Remove(form, 2);
+                Assert.Equal(RowPlace(form, 3), FramePlace(form, startY));
+                Assert.Equal(0, RowPlace(form, 3));
+            }
+        }
     }
 }
