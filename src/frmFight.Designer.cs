@@ -90,6 +90,8 @@ namespace DnD_Initiative
         {
             string txtButtonNr = ((Button)sender).Name.Substring(11);
             int place = (((Button)sender).Location.Y - 25) / 60;
+            // Mono leaves the keys with a removed control that has the focus, so the frame takes it first.
+            this.borderO.Focus();
             bool flag = false;
             for (int i = 0; i < this.NumberOfTxt; i++)
             {
