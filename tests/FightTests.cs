@@ -1,6 +1,5 @@
 using System.Reflection;
 using System.Windows.Forms;
-using DnD_Initiative;
 using Xunit;
 
 namespace DnD_Initiative.Tests
