@@ -97,10 +97,10 @@ namespace DnD_Initiative
             {
                 if (i.ToString() == txtButtonNr)
                 {
-                    base.Controls.RemoveByKey("txtKaempfer" + i);
-                    base.Controls.RemoveByKey("txtHP" + i);
-                    base.Controls.RemoveByKey("txtAC" + i);
-                    base.Controls.RemoveByKey("btnKaempfer" + i);
+                    base.Controls["txtKaempfer" + i].Dispose();
+                    base.Controls["txtHP" + i].Dispose();
+                    base.Controls["txtAC" + i].Dispose();
+                    base.Controls["btnKaempfer" + i].Dispose();
                     flag = true;
                     this.NumberOfDeletedControls++;
                     if (place == this.KaempfersTurns && this.KaempfersTurns == this.NumberOfTxt - this.NumberOfDeletedControls)
@@ -137,10 +137,10 @@ namespace DnD_Initiative
         private void updateFight(int ctrlNumber)
         {
             int y = base.Controls["btnKaempfer" + ctrlNumber].Location.Y - 60;
-            base.Controls.RemoveByKey("txtKaempfer" + ctrlNumber.ToString());
-            base.Controls.RemoveByKey("txtHP" + ctrlNumber.ToString());
-            base.Controls.RemoveByKey("txtAC" + ctrlNumber.ToString());
-            base.Controls.RemoveByKey("btnKaempfer" + ctrlNumber.ToString());
+            base.Controls["txtKaempfer" + ctrlNumber.ToString()].Dispose();
+            base.Controls["txtHP" + ctrlNumber.ToString()].Dispose();
+            base.Controls["txtAC" + ctrlNumber.ToString()].Dispose();
+            base.Controls["btnKaempfer" + ctrlNumber.ToString()].Dispose();
             if (this.NumberOfDeletedControls != this.NumberOfTxt)
             {
                 TextBox textBox = new TextBox();
