@@ -137,10 +137,10 @@ namespace DnD_Initiative
         private void updateFight(int ctrlNumber)
         {
             int y = base.Controls["btnKaempfer" + ctrlNumber].Location.Y - 60;
-            base.Controls["txtKaempfer" + ctrlNumber.ToString()].Dispose();
-            base.Controls["txtHP" + ctrlNumber.ToString()].Dispose();
-            base.Controls["txtAC" + ctrlNumber.ToString()].Dispose();
-            base.Controls["btnKaempfer" + ctrlNumber.ToString()].Dispose();
+            base.Controls["txtKaempfer" + ctrlNumber].Dispose();
+            base.Controls["txtHP" + ctrlNumber].Dispose();
+            base.Controls["txtAC" + ctrlNumber].Dispose();
+            base.Controls["btnKaempfer" + ctrlNumber].Dispose();
             if (this.NumberOfDeletedControls != this.NumberOfTxt)
             {
                 TextBox textBox = new TextBox();
