@@ -92,7 +92,7 @@ namespace DnD_Initiative
             int place = (((Button)sender).Location.Y - 25) / 60;
             // Mono leaves the keys with a removed control that has the focus, so the frame takes it first.
             this.borderO.Focus();
-            bool flag = false;
+            bool deleted = false;
             for (int i = 0; i < this.NumberOfTxt; i++)
             {
                 if (i.ToString() == txtButtonNr)
@@ -101,7 +101,7 @@ namespace DnD_Initiative
                     base.Controls["txtHP" + i].Dispose();
                     base.Controls["txtAC" + i].Dispose();
                     base.Controls["btnKaempfer" + i].Dispose();
-                    flag = true;
+                    deleted = true;
                     this.NumberOfDeletedControls++;
                     if (place == this.KaempfersTurns && this.KaempfersTurns == this.NumberOfTxt - this.NumberOfDeletedControls)
                     {
@@ -120,7 +120,7 @@ namespace DnD_Initiative
                         this.KaempfersTurns--;
                     }
                 }
-                if (flag && i > Convert.ToInt32(txtButtonNr) && base.Controls.ContainsKey("txtKaempfer" + i))
+                if (deleted && i > Convert.ToInt32(txtButtonNr) && base.Controls.ContainsKey("txtKaempfer" + i))
                 {
                     this.updateFight(i);
                 }
@@ -183,10 +183,10 @@ namespace DnD_Initiative
 
         private void KeyDown_Keamfers(object sender, KeyEventArgs e)
         {
-            int num = this.NumberOfTxt - this.NumberOfDeletedControls - 1;
+            int lastPlace = this.NumberOfTxt - this.NumberOfDeletedControls - 1;
             if (e.KeyCode == Keys.Down)
             {
-                if (this.KaempfersTurns < num)
+                if (this.KaempfersTurns < lastPlace)
                 {
                     this.borderO.Location = new System.Drawing.Point(this.borderO.Location.X, this.borderO.Location.Y + 60);
                     this.borderR.Location = new System.Drawing.Point(this.borderR.Location.X, this.borderR.Location.Y + 60);
@@ -196,10 +196,10 @@ namespace DnD_Initiative
                 }
                 else
                 {
-                    this.borderO.Location = new System.Drawing.Point(this.borderO.Location.X, this.borderO.Location.Y - num * 60);
-                    this.borderR.Location = new System.Drawing.Point(this.borderR.Location.X, this.borderR.Location.Y - num * 60);
-                    this.borderL.Location = new System.Drawing.Point(this.borderL.Location.X, this.borderL.Location.Y - num * 60);
-                    this.borderU.Location = new System.Drawing.Point(this.borderU.Location.X, this.borderU.Location.Y - num * 60);
+                    this.borderO.Location = new System.Drawing.Point(this.borderO.Location.X, this.borderO.Location.Y - lastPlace * 60);
+                    this.borderR.Location = new System.Drawing.Point(this.borderR.Location.X, this.borderR.Location.Y - lastPlace * 60);
+                    this.borderL.Location = new System.Drawing.Point(this.borderL.Location.X, this.borderL.Location.Y - lastPlace * 60);
+                    this.borderU.Location = new System.Drawing.Point(this.borderU.Location.X, this.borderU.Location.Y - lastPlace * 60);
                     this.KaempfersTurns = 0;
                 }
             }
@@ -214,10 +214,10 @@ namespace DnD_Initiative
         private void txtHP_Text_Changed(object sender, EventArgs e)
         {
             TextBox textBox = (TextBox)sender;
-            string b = textBox.Name.Substring(5);
+            string txtHPNr = textBox.Name.Substring(5);
             for (int i = 0; i < this.kaempfersList.Count; i++)
             {
-                if (i.ToString() == b)
+                if (i.ToString() == txtHPNr)
                 {
                     if (textBox.Text == "")
                     {
@@ -238,10 +238,10 @@ namespace DnD_Initiative
         private void txtAC_Text_Changed(object sender, EventArgs e)
         {
             TextBox textBox = (TextBox)sender;
-            string b = textBox.Name.Substring(5);
+            string txtACNr = textBox.Name.Substring(5);
             for (int i = 0; i < this.kaempfersList.Count; i++)
             {
-                if (i.ToString() == b)
+                if (i.ToString() == txtACNr)
                 {
                     if (textBox.Text == "")
                     {
